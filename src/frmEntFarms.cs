@@ -51,10 +51,7 @@ namespace Mobius
             try
             {
                 // Creates the metaframe farm object
-                Type _type = Type.GetTypeFromCLSID(
-                    new Guid("ED62F4E2-63C2-11D4-94D8-00C04FB0F326"),
-                    strServerName);
-                objFarm = (MetaFrameCOM.IMetaFrameFarm)Activator.CreateInstance(_type);
+                objFarm = new MetaFrameCOM.MetaFrameFarm(strServerName);
                 objFarm.Initialize(MetaFrameCOM.MetaFrameObjectType.mfObjFarm);
             }
             catch (Exception e)
