@@ -92,6 +92,15 @@ namespace Mobius
             // Add root folder node to Farm node
             tnParentFarm.Nodes.Add(tnRootFolder);
 
+            if (objFarm is MetaFrameCOM.IMetaFrameFarm4)
+            {
+                TreeNode tnPolicies = new TreeNode("Policies");
+                tnPolicies.ImageKey = "policy";
+                tnPolicies.SelectedImageKey = "policy";
+                tnPolicies.Tag = ((MetaFrameCOM.IMetaFrameFarm4)objFarm).Policies[MetaFrameCOM.MetaFrameObjectType.mfObjPolicy];
+                tnParentFarm.Nodes.Add(tnPolicies);
+            }
+
             getChildFolders(tnRootFolder, rootFolder, ref numItems, ref itemNum, ref highestPercentageReached);
             addAppsToFolder(tnRootFolder, rootFolder, ref numItems, ref itemNum, ref highestPercentageReached);
 
@@ -106,6 +115,7 @@ namespace Mobius
             
 
             listView1.View = View.Details;
+            listView1.Columns.Clear();
             listView1.Columns.Add("Name", 150);
             listView1.Columns.Add("Priority");
             listView1.Columns.Add("Status");

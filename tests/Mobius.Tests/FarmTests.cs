@@ -13,16 +13,16 @@ namespace Mobius.Tests
             {
                 TreeNode farm = window.Connect("mfsrv01");
                 Assert.Equal("Head Office", farm.Text);
-                Assert.Equal(new[] { "Applications" }, MainWindow.Texts(farm));
+                Assert.Equal(new[] { "Applications", "Policies" }, MainWindow.Texts(farm));
                 TreeNode root = window.Node("Head Office", "Applications");
-                Assert.Equal(new[] { "Admin", "Office", "Command Prompt", "Intranet" }, MainWindow.Texts(root));
-                Assert.Equal(new[] { "Reports", "Calculator", "Notepad" }, MainWindow.Texts(root.Nodes[1]));
-                Assert.Equal("Applications/Office/Notepad", root.Nodes[1].Nodes[2].ImageKey);
+                Assert.Equal(new[] { "Admin", "Office", "Command Prompt" }, MainWindow.Texts(root));
+                Assert.Equal(new[] { "Reports", "Calculator", "Intranet", "Notepad" }, MainWindow.Texts(root.Nodes[1]));
+                Assert.Equal("Applications/Office/Notepad", root.Nodes[1].Nodes[3].ImageKey);
 
                 window.Select(root);
-                Assert.Equal("4 items", window.Status);
-                window.SelectItems("Intranet");
-                Assert.Equal("Applications/Intranet", window.Status);
+                Assert.Equal("3 items", window.Status);
+                window.SelectItems("Command Prompt");
+                Assert.Equal("Applications/Command Prompt", window.Status);
 
                 Assert.Equal("Branch", window.Connect("mfsrv02").Text);
                 Assert.Equal(new[] { "Head Office", "Branch" }, MainWindow.Texts(window.Tree.Nodes[0]));
@@ -52,7 +52,7 @@ namespace Mobius.Tests
                 ((MetaFrameCOM.IMetaFrameFolder)root.Tag).CreateSubFolder("Added");
                 window.Select(root);
                 window.Call("miRefresh_Click", null, null);
-                Assert.Equal(new[] { "Added", "Notepad" }, MainWindow.Texts(root));
+                Assert.Equal(new[] { "Added", "Shared", "Notepad" }, MainWindow.Texts(root));
             }
         }
 
@@ -66,9 +66,9 @@ namespace Mobius.Tests
                 TreeNode office = window.Node("Head Office", "Applications", "Office");
                 Assert.Empty(office.Nodes);
                 window.Select(office);
-                Assert.Equal(new[] { "Reports", "Calculator", "Notepad" }, MainWindow.Texts(office));
+                Assert.Equal(new[] { "Reports", "Calculator", "Intranet", "Notepad" }, MainWindow.Texts(office));
                 Assert.Empty(office.Nodes[0].Nodes);
-                Assert.Equal("3 items", window.Status);
+                Assert.Equal("4 items", window.Status);
             }
         }
     }
