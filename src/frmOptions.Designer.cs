@@ -30,7 +30,7 @@ namespace Mobius
             // 
             // btnOK
             // 
-            this.btnOK.Location = new System.Drawing.Point(189, 72);
+            this.btnOK.Location = new System.Drawing.Point(219, 72);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 23);
             this.btnOK.TabIndex = 2;
@@ -39,7 +39,7 @@ namespace Mobius
             // 
             // btnCancel
             // 
-            this.btnCancel.Location = new System.Drawing.Point(270, 72);
+            this.btnCancel.Location = new System.Drawing.Point(300, 72);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(75, 23);
             this.btnCancel.TabIndex = 3;
@@ -50,7 +50,7 @@ namespace Mobius
             // 
             this.AcceptButton = this.btnOK;
             this.CancelButton = this.btnCancel;
-            this.ClientSize = new System.Drawing.Size(357, 107);
+            this.ClientSize = new System.Drawing.Size(387, 107);
             this.Controls.Add(this.chkDynamicPopulation);
             this.Controls.Add(this.chkCopyAppUsers);
             this.Controls.Add(this.btnOK);
