@@ -225,10 +225,10 @@ namespace MetaFrameCOM
 
     public interface IMetaFramePolicy2
     {
-        string name { get; set; }
+        string name { get; }
         int Priority { get; }
         int Enabled { get; set; }
-        string Description { get; set; }
+        string Description { get; }
         UserPolicySettings UserPolicy2 { get; }
         void LoadData(int full);
         void SaveData();
