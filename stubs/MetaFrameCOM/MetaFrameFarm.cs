@@ -36,7 +36,7 @@ namespace MetaFrameCOM
         {
             XElement farm = XDocument.Load(farmFile).Root;
             FarmName = (string)farm.Attribute("name");
-            rootFolder = LoadFolder(farm.Element("folder"), null);
+            LoadFolder(farm.Element("folder"), null);
             foreach (XElement element in farm.Elements("policy"))
             {
                 MetaFramePolicy policy = new MetaFramePolicy(this);
@@ -91,14 +91,20 @@ namespace MetaFrameCOM
             return folderDN != null && FindFolder(folderDN, rootFolder) != null;
         }
 
-        private MetaFrameFolder LoadFolder(XElement element, string parentDN)
+        // The folder joins the tree before its applications are loaded, so that they are saved
+        // into it as a new application is.
+        private void LoadFolder(XElement element, MetaFrameFolder parent)
         {
-            MetaFrameFolder folder = new MetaFrameFolder((string)element.Attribute("name"), parentDN);
+            MetaFrameFolder folder = new MetaFrameFolder((string)element.Attribute("name"), parent == null ? null : parent.FolderDN);
+            if (parent == null)
+                rootFolder = folder;
+            else
+                parent.subFolders.Add(folder);
             foreach (XElement child in element.Elements())
             {
                 if (child.Name == "folder")
                 {
-                    folder.subFolders.Add(LoadFolder(child, folder.FolderDN));
+                    LoadFolder(child, folder);
                     continue;
                 }
                 MetaFrameApplication app = new MetaFrameApplication(this,
@@ -113,10 +119,8 @@ namespace MetaFrameCOM
                         app.AddUser((string)item.Attribute("AAType"), (string)item.Attribute("AAName"),
                             item.Name.LocalName, (string)item.Attribute("name"));
                 }
-                folder.applications.Add(app);
-                applications.Add(app);
+                app.SaveData();
             }
-            return folder;
         }
 
         // Each attribute of the element sets the property of the same name.
