@@ -126,8 +126,9 @@ namespace Mobius
             // Policies.
             MetaFrameCOM.IMetaFramePolicies policies = objFarm.Policies[MetaFrameCOM.MetaFrameObjectType.mfObjPolicy];
 
-            // The bar runs from 0 to the number of policies, one step each. With zero policies the
-            // loop does not run and the bar is hidden straight away.
+            // The bar runs from 0 to the number of policies, one step each, and goes back to 0-100
+            // afterwards for the farm loads' percentages. With zero policies the loop does not run
+            // and the bar is hidden straight away.
             toolStripProgressBar1.Maximum = policies.Count;
             toolStripProgressBar1.Step = 1;
 
@@ -154,6 +155,7 @@ namespace Mobius
                 listView1.Items.Add(li);
                 this.toolStripProgressBar1.PerformStep();
             }
+            toolStripProgressBar1.Maximum = 100;
             updateProgressBar(ProgressBarStatus.Finished);
         }
 
@@ -266,16 +268,18 @@ namespace Mobius
                         icon = contObj.IconStream;
                     }
 
-                    // IconStream is cast to byte[] without a null check, so an Application4 whose
-                    // type is neither mfObjApp nor mfObjContent, or that has no icon, throws here
-                    // and ends the whole background load.
-                    System.IO.MemoryStream ms = new System.IO.MemoryStream((byte[])icon);
-                    // The icon is stored under the application's distinguished name;
-                    // tvFarms_AfterSelect later looks it up with the same key. Adding it again on
-                    // every refresh relies on the ImageList accepting a duplicate key.
-                    imgListMain.Images.Add(app.DistinguishedName, new Icon(ms));
-                    tNode.ImageKey = app.DistinguishedName;
-                    tNode.SelectedImageKey = app.DistinguishedName;
+                    // An Application4 whose type is neither mfObjApp nor mfObjContent, or that has
+                    // no icon, keeps the generic application image.
+                    if (icon != null)
+                    {
+                        System.IO.MemoryStream ms = new System.IO.MemoryStream((byte[])icon);
+                        // The icon is stored under the application's distinguished name;
+                        // tvFarms_AfterSelect later looks it up with the same key. Adding it again
+                        // on every refresh relies on the ImageList accepting a duplicate key.
+                        imgListMain.Images.Add(app.DistinguishedName, new Icon(ms));
+                        tNode.ImageKey = app.DistinguishedName;
+                        tNode.SelectedImageKey = app.DistinguishedName;
+                    }
                 }
 
                 tNode.Tag = app;
@@ -418,6 +422,8 @@ namespace Mobius
             if (e.Error != null)
             {
                 MessageBox.Show(e.Error.Message);
+                tvFarms.ImageList = imgListMain;
+                updateProgressBar(ProgressBarStatus.Finished);
             }
             else
             {
@@ -628,10 +634,10 @@ namespace Mobius
 
             e.Effect = DragDropEffects.None;
 
-            if (node != null)
+            // A drag that brings no selected list item, such as one from outside the program, is
+            // refused. Only the first selection decides the effect for the whole drag.
+            if (node != null && listView1.SelectedItems.Count > 0)
             {
-                // This assumes at least one item is selected; it looks only at the first selection
-                // to decide the effect for the whole drag.
                 if (listView1.SelectedItems[0].Tag is MetaFrameCOM.IMetaFrameApplication || listView1.SelectedItems[0].Tag is MetaFrameCOM.IMetaFrameAppFolder)
                 {
                     if (node.Tag is MetaFrameCOM.IMetaFrameFolder)
@@ -778,15 +784,15 @@ namespace Mobius
                 if (app is MetaFrameCOM.IMetaFrameApplication3 && pubApp is MetaFrameCOM.IMetaFrameApplication3)
                 {
                     ((MetaFrameCOM.IMetaFrameApplication3)pubApp).WinAppObject3.AddShortcutToClientDesktop = 
-                        ((MetaFrameCOM.IMetaFrameApplication4)app).WinAppObject3.AddShortcutToClientDesktop;
+                        ((MetaFrameCOM.IMetaFrameApplication3)app).WinAppObject3.AddShortcutToClientDesktop;
                     ((MetaFrameCOM.IMetaFrameApplication3)pubApp).WinAppObject3.AddToClientStartMenu = 
-                        ((MetaFrameCOM.IMetaFrameApplication4)app).WinAppObject3.AddToClientStartMenu;
+                        ((MetaFrameCOM.IMetaFrameApplication3)app).WinAppObject3.AddToClientStartMenu;
                     ((MetaFrameCOM.IMetaFrameApplication3)pubApp).WinAppObject3.HideFromBrowserEnum = 
-                        ((MetaFrameCOM.IMetaFrameApplication4)app).WinAppObject3.HideFromBrowserEnum;
+                        ((MetaFrameCOM.IMetaFrameApplication3)app).WinAppObject3.HideFromBrowserEnum;
                     ((MetaFrameCOM.IMetaFrameApplication3)pubApp).WinAppObject3.PlaceUnderProgramsFolder = 
-                        ((MetaFrameCOM.IMetaFrameApplication4)app).WinAppObject3.PlaceUnderProgramsFolder;
+                        ((MetaFrameCOM.IMetaFrameApplication3)app).WinAppObject3.PlaceUnderProgramsFolder;
                     ((MetaFrameCOM.IMetaFrameApplication3)pubApp).WinAppObject3.WaitOnPrinterCreation = 
-                        ((MetaFrameCOM.IMetaFrameApplication4)app).WinAppObject3.WaitOnPrinterCreation;
+                        ((MetaFrameCOM.IMetaFrameApplication3)app).WinAppObject3.WaitOnPrinterCreation;
                 }
 
                 if (app is MetaFrameCOM.IMetaFrameApplication4 && pubApp is MetaFrameCOM.IMetaFrameApplication4)

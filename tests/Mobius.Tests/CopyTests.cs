@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using Castle.DynamicProxy;
 using MetaFrameCOM;
 using Xunit;
 
@@ -32,9 +33,10 @@ namespace Mobius.Tests
                 data.SetValue((byte)7, 50);
                 source.SetIconBitmaps(source.IconMaskSize, ref mask, source.IconDataSize, ref data);
                 window.Select(office);
-                window.SelectItems("Notepad", "Intranet");
-
                 TreeNode target = window.Node("Branch", "Applications", "Shared");
+                Assert.Equal(DragDropEffects.None, window.DragOver(target));
+                window.SelectItems("Notepad", "Intranet");
+                Assert.Equal(DragDropEffects.Copy, window.DragOver(target));
                 Assert.Empty(MainWindow.Boxes(() => window.Drop(target)));
 
                 Assert.Equal(new[] { "Intranet", "Notepad" }, MainWindow.Texts(target));
@@ -50,6 +52,26 @@ namespace Mobius.Tests
                 Assert.Equal(MetaFrameObjectType.mfObjContent, ((IMetaFrameApplication)intranet).AppType);
                 Assert.Equal("http://intranet/", intranet.ContentAddress);
                 Assert.Equal(new[] { "Everyone" }, Names(((IMetaFrameApplication)intranet).Groups));
+            }
+        }
+
+        [Fact]
+        public void AnApplicationOfAnOlderFarmCopiesWithItsLevelThreeSettings()
+        {
+            using (MainWindow window = new MainWindow())
+            {
+                window.Connect("mfsrv01");
+                window.Connect("mfsrv02");
+                window.Select(window.Node("Head Office", "Applications", "Office"));
+                window.SelectItems("Notepad");
+                ListViewItem item = window.List.SelectedItems[0];
+                ((IMetaFrameApplication3)item.Tag).WinAppObject3.WaitOnPrinterCreation = true;
+                // An application of a farm whose library goes no further than IMetaFrameApplication3.
+                item.Tag = new ProxyGenerator().CreateInterfaceProxyWithTarget((IMetaFrameApplication3)item.Tag);
+
+                TreeNode target = window.Node("Branch", "Applications", "Shared");
+                Assert.Empty(MainWindow.Boxes(() => window.Drop(target)));
+                Assert.True(((IMetaFrameApplication3)App(target, "Notepad")).WinAppObject3.WaitOnPrinterCreation);
             }
         }
 

@@ -79,14 +79,29 @@ namespace Mobius.Tests
             Application.DoEvents();
         }
 
-        /// <summary>Drops the selected list items on the node, as the tree's DragDrop receives them.</summary>
-        public void Drop(TreeNode node)
+        private Point OnScreen(TreeNode node)
         {
             node.EnsureVisible();
             Application.DoEvents();
-            Point screen = Tree.PointToScreen(new Point(node.Bounds.X + 2, node.Bounds.Y + 2));
+            return Tree.PointToScreen(new Point(node.Bounds.X + 2, node.Bounds.Y + 2));
+        }
+
+        /// <summary>Drops the selected list items on the node, as the tree's DragDrop receives them.</summary>
+        public void Drop(TreeNode node)
+        {
+            Point screen = OnScreen(node);
             Call("tvFarms_DragDrop", Tree, new DragEventArgs(new DataObject(List.SelectedItems), 0, screen.X, screen.Y,
                 DragDropEffects.Copy, DragDropEffects.Copy));
+        }
+
+        /// <summary>Moves the mouse over the node in a drag, as the tree's DragOver receives it; returns the effect allowed.</summary>
+        public DragDropEffects DragOver(TreeNode node)
+        {
+            Cursor.Position = OnScreen(node);
+            DragEventArgs args = new DragEventArgs(new DataObject(List.SelectedItems), 0, Cursor.Position.X, Cursor.Position.Y,
+                DragDropEffects.Copy, DragDropEffects.Copy);
+            Call("tvFarms_DragOver", Tree, args);
+            return args.Effect;
         }
 
         /// <summary>Runs the action and answers each message box it shows; returns their captions.</summary>

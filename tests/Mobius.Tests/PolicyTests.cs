@@ -23,6 +23,10 @@ namespace Mobius.Tests
                 Assert.Equal(new[] { "Standard users|1|Enabled|Settings for all users|policy", "Kiosk|2|Disabled|Locked-down kiosks|policy_disabled" },
                     window.List.Items.Cast<ListViewItem>().Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text)) + "|" + i.ImageKey));
                 Assert.Equal("2 items", window.Status);
+
+                // The bar takes the next farm load's percentages: Branch's last is 50, at the second of its two items.
+                window.Connect("mfsrv02");
+                Assert.Equal(50, window.Get<ToolStripProgressBar>("toolStripProgressBar1").Value);
             }
         }
 
