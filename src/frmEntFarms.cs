@@ -274,9 +274,11 @@ namespace Mobius
                     {
                         System.IO.MemoryStream ms = new System.IO.MemoryStream((byte[])icon);
                         // The icon is stored under the application's distinguished name;
-                        // tvFarms_AfterSelect later looks it up with the same key. Adding it again
-                        // on every refresh relies on the ImageList accepting a duplicate key.
-                        imgListMain.Images.Add(app.DistinguishedName, new Icon(ms));
+                        // tvFarms_AfterSelect later looks it up with the same key. A refresh keeps
+                        // the icon already stored under that name.
+                        if (!imgListMain.Images.ContainsKey(app.DistinguishedName))
+                            using (Icon appIcon = new Icon(ms))
+                                imgListMain.Images.Add(app.DistinguishedName, appIcon);
                         tNode.ImageKey = app.DistinguishedName;
                         tNode.SelectedImageKey = app.DistinguishedName;
                     }
@@ -413,6 +415,9 @@ namespace Mobius
         {
             MetaFrameCOM.IMetaFrameFarm objFarm = (MetaFrameCOM.IMetaFrameFarm)e.Argument;
             BackgroundWorker worker = sender as BackgroundWorker;
+            // The worker counts in its own variables, so a folder loaded on the UI thread meanwhile
+            // does not reset them.
+            int numItems = 0, itemNum = 0, highestPercentageReached = 0;
             e.Result = loadTree(objFarm, worker, e, ref numItems, ref itemNum, ref highestPercentageReached);
         }
 
