@@ -351,22 +351,22 @@ namespace Mobius
                     {
                         ListViewItem li = new ListViewItem();
                         li.ImageKey = "application";
-                        MetaFrameCOM.IMetaFrameApplication ctx = (MetaFrameCOM.IMetaFrameApplication)node.Tag;
+                        MetaFrameCOM.IMetaFrameApplication app = (MetaFrameCOM.IMetaFrameApplication)node.Tag;
                         if (node.Tag is MetaFrameCOM.IMetaFrameApplication4)
                         {
                             // If the DistinguishedName read fails, the generic application image
                             // is kept.
                             try
                             {
-                                li.ImageKey = ctx.DistinguishedName;
+                                li.ImageKey = app.DistinguishedName;
                             }
                             catch
                             {
 
                             }
                         }
-                        li.Tag = ctx;
-                        li.Text = ctx.AppName;
+                        li.Tag = app;
+                        li.Text = app.AppName;
                         listView1.Items.Add(li);
                     }
                     if (node.Tag is MetaFrameCOM.IMetaFrameFolder)
@@ -484,13 +484,12 @@ namespace Mobius
             // FullPath is "Enterprise Farms\<farm>\...", so the second segment is the farm name.
             // This throws when the drop lands on the root node or on empty space, where node is
             // null.
-            string strServerName = node.FullPath;
-            string strServer = strServerName.Split('\\')[1];
+            string strFarmName = node.FullPath.Split('\\')[1];
             // Farms are matched by display name, so two connected farms with the same name resolve
             // to the first one.
             foreach (TreeNode subNode in tree.Nodes[0].Nodes)
             {
-                if (subNode.Text == strServer)
+                if (subNode.Text == strFarmName)
                 {
                     objFarm = ((MetaFrameCOM.IMetaFrameFarm)subNode.Tag);
                     break;
@@ -503,7 +502,7 @@ namespace Mobius
                 // The target is refreshed before the duplicate-name check, so the check runs
                 // against the farm's current contents.
                 RefreshNode(node);
-                MetaFrameCOM.IMetaFrameFolder srcFolder = (MetaFrameCOM.IMetaFrameFolder)node.Tag;
+                MetaFrameCOM.IMetaFrameFolder targetFolder = (MetaFrameCOM.IMetaFrameFolder)node.Tag;
                 foreach (ListViewItem li in listView1.SelectedItems)
                 {
                     if (li.Tag is MetaFrameCOM.IMetaFrameApplication)
@@ -520,7 +519,7 @@ namespace Mobius
                         {
                             try
                             {
-                                publishApplication(app, objFarm, (node.Tag as MetaFrameCOM.IMetaFrameFolder));
+                                publishApplication(app, objFarm, targetFolder);
                                 RefreshNode(node);
                                 node.Expand();
                             }
@@ -544,7 +543,7 @@ namespace Mobius
                         {
                             try
                             {
-                                publishFolder(objFarm, folder, (node.Tag as MetaFrameCOM.IMetaFrameFolder));
+                                publishFolder(objFarm, folder, targetFolder);
                                 RefreshNode(node);
 
                             }
@@ -919,54 +918,54 @@ namespace Mobius
         {
             MetaFrameCOM.IMetaFrameApplication content = objFarm.AddApplication(MetaFrameCOM.MetaFrameObjectType.mfObjContent);
             MetaFrameCOM.IMetaFrameContent cont = (MetaFrameCOM.IMetaFrameContent)content;
-            MetaFrameCOM.IMetaFrameContent cont1 = (MetaFrameCOM.IMetaFrameContent)app;
-            cont.AddShortcutToClientDesktop = cont1.AddShortcutToClientDesktop;
-            cont.AddToClientStartMenu = cont1.AddToClientStartMenu;
-            cont.AllowAnonymousConnections = cont1.AllowAnonymousConnections;
-            cont.ContentAddress = cont1.ContentAddress;
-            cont.ContentName = cont1.ContentName;
-            if (cont1.Description != null)
-                cont.Description = cont1.Description;
-            cont.EnableContent = cont1.EnableContent;
+            MetaFrameCOM.IMetaFrameContent srcCont = (MetaFrameCOM.IMetaFrameContent)app;
+            cont.AddShortcutToClientDesktop = srcCont.AddShortcutToClientDesktop;
+            cont.AddToClientStartMenu = srcCont.AddToClientStartMenu;
+            cont.AllowAnonymousConnections = srcCont.AllowAnonymousConnections;
+            cont.ContentAddress = srcCont.ContentAddress;
+            cont.ContentName = srcCont.ContentName;
+            if (srcCont.Description != null)
+                cont.Description = srcCont.Description;
+            cont.EnableContent = srcCont.EnableContent;
             cont.ParentFolderDN = folder.FolderDN;
-            cont.PNFolder = cont1.PNFolder;
-            cont.StartMenuFolder = cont1.StartMenuFolder;
+            cont.PNFolder = srcCont.PNFolder;
+            cont.StartMenuFolder = srcCont.StartMenuFolder;
 
-            if (cont1 is MetaFrameCOM.IMetaFrameContent2 && cont is MetaFrameCOM.IMetaFrameContent2)
+            if (srcCont is MetaFrameCOM.IMetaFrameContent2 && cont is MetaFrameCOM.IMetaFrameContent2)
             {
-                ((MetaFrameCOM.IMetaFrameContent2)cont).HideFromBrowserEnum = ((MetaFrameCOM.IMetaFrameContent2)cont1).HideFromBrowserEnum;
-                ((MetaFrameCOM.IMetaFrameContent2)cont).HideFromPNEnum = ((MetaFrameCOM.IMetaFrameContent2)cont1).HideFromPNEnum;
-                ((MetaFrameCOM.IMetaFrameContent2)cont).PlaceUnderProgramsFolder = ((MetaFrameCOM.IMetaFrameContent2)cont1).PlaceUnderProgramsFolder;
+                ((MetaFrameCOM.IMetaFrameContent2)cont).HideFromBrowserEnum = ((MetaFrameCOM.IMetaFrameContent2)srcCont).HideFromBrowserEnum;
+                ((MetaFrameCOM.IMetaFrameContent2)cont).HideFromPNEnum = ((MetaFrameCOM.IMetaFrameContent2)srcCont).HideFromPNEnum;
+                ((MetaFrameCOM.IMetaFrameContent2)cont).PlaceUnderProgramsFolder = ((MetaFrameCOM.IMetaFrameContent2)srcCont).PlaceUnderProgramsFolder;
             }
 
-            if (cont1 is MetaFrameCOM.IMetaFrameContent3 && cont is MetaFrameCOM.IMetaFrameContent3)
+            if (srcCont is MetaFrameCOM.IMetaFrameContent3 && cont is MetaFrameCOM.IMetaFrameContent3)
             {
-                ((MetaFrameCOM.IMetaFrameContent3)cont).AllowRemoteAccess = ((MetaFrameCOM.IMetaFrameContent3)cont1).AllowRemoteAccess;
-                ((MetaFrameCOM.IMetaFrameContent3)cont).HideDisabledContent = ((MetaFrameCOM.IMetaFrameContent3)cont1).HideDisabledContent;
-                ((MetaFrameCOM.IMetaFrameContent3)cont).AllowRemoteAccess = ((MetaFrameCOM.IMetaFrameContent3)cont1).AllowRemoteAccess;
+                ((MetaFrameCOM.IMetaFrameContent3)cont).AllowRemoteAccess = ((MetaFrameCOM.IMetaFrameContent3)srcCont).AllowRemoteAccess;
+                ((MetaFrameCOM.IMetaFrameContent3)cont).HideDisabledContent = ((MetaFrameCOM.IMetaFrameContent3)srcCont).HideDisabledContent;
+                ((MetaFrameCOM.IMetaFrameContent3)cont).AllowRemoteAccess = ((MetaFrameCOM.IMetaFrameContent3)srcCont).AllowRemoteAccess;
             }
 
-            if (cont1 is MetaFrameCOM.IMetaFrameContent4 && cont is MetaFrameCOM.IMetaFrameContent4)
+            if (srcCont is MetaFrameCOM.IMetaFrameContent4 && cont is MetaFrameCOM.IMetaFrameContent4)
             {
-                ((MetaFrameCOM.IMetaFrameContent3)cont).AllowRemoteAccess = ((MetaFrameCOM.IMetaFrameContent3)cont1).AllowRemoteAccess;
+                ((MetaFrameCOM.IMetaFrameContent3)cont).AllowRemoteAccess = ((MetaFrameCOM.IMetaFrameContent3)srcCont).AllowRemoteAccess;
             }
 
             // Icon bitmaps are copied when both objects support Content3. Otherwise the icon is
             // read from the content address, and any failure is ignored.
-            if (cont1 is MetaFrameCOM.IMetaFrameContent3 && cont is MetaFrameCOM.IMetaFrameContent3)
+            if (srcCont is MetaFrameCOM.IMetaFrameContent3 && cont is MetaFrameCOM.IMetaFrameContent3)
             {
-                Array msk = (Array)((MetaFrameCOM.IMetaFrameContent3)cont1).IconMaskBitmap;
-                Array dta = (Array)((MetaFrameCOM.IMetaFrameContent3)cont1).IconDataBitmap;
+                Array msk = (Array)((MetaFrameCOM.IMetaFrameContent3)srcCont).IconMaskBitmap;
+                Array dta = (Array)((MetaFrameCOM.IMetaFrameContent3)srcCont).IconDataBitmap;
 
-                ((MetaFrameCOM.IMetaFrameContent3)cont).SetIconBitmaps(((MetaFrameCOM.IMetaFrameContent3)cont1).IconMaskSize,
+                ((MetaFrameCOM.IMetaFrameContent3)cont).SetIconBitmaps(((MetaFrameCOM.IMetaFrameContent3)srcCont).IconMaskSize,
                     ref msk,
-                    ((MetaFrameCOM.IMetaFrameContent3)cont1).IconDataSize, ref dta);
+                    ((MetaFrameCOM.IMetaFrameContent3)srcCont).IconDataSize, ref dta);
             }
             else
             {
                 try
                 {
-                    cont.ReadIconFromFile(cont1.ContentAddress, 0);
+                    cont.ReadIconFromFile(srcCont.ContentAddress, 0);
                 }
                 catch
                 {
