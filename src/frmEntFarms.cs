@@ -56,8 +56,6 @@ namespace Mobius
             }
             catch (Exception e)
             {
-                string strDebugMessage = string.Format("An exception occurred while initializing the farm object.\n\n {0} \n {1} \n",
-                    e.Source, e.Message);
                 MessageBox.Show(this, "There was an error connecting to the farm with server " + strServerName + ".\n\n" + e.Message, "Error Connecting to Farm",
                     MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
 
@@ -465,19 +463,17 @@ namespace Mobius
         /// <param name="folder">Folder from which to get the count from.</param>
         private int GetFolderCopyCount(MetaFrameCOM.IMetaFrameFolder folder)
         {
-            int Count = 0;
-
-            Count = folder.AppFolder.Applications.Count;
+            int count = folder.AppFolder.Applications.Count;
             foreach (MetaFrameCOM.IMetaFrameFolder subFolder in folder.SubFolders)
-                Count += GetFolderCopyCount(subFolder);
+                count += GetFolderCopyCount(subFolder);
 
-            return Count;
+            return count;
         }
 
         private void tvFarms_DragDrop(object sender, DragEventArgs e)
         {
             TreeView tree = sender as TreeView;
-            Point pt = tree.PointToClient(new Point(e.X, e.Y)); //DragDrop 
+            Point pt = tree.PointToClient(new Point(e.X, e.Y));
             TreeNode node = tree.GetNodeAt(pt);
 
             MetaFrameCOM.IMetaFrameFarm objFarm = null;
@@ -611,17 +607,17 @@ namespace Mobius
 
         private bool FindNodeByVal(TreeNodeCollection nodes, string SearchValue)
         {
-            bool tmp = false;
+            bool found = false;
             // This keeps scanning after a match; the result is true if any child's text equals
             // SearchValue exactly.
             for (int i = 0; i < nodes.Count; i++)
             {
                 if (nodes[i].Text == SearchValue)
                 {
-                    tmp = true;
+                    found = true;
                 }
             }
-            return tmp;
+            return found;
         }
 
         private void tvFarms_DragEnter(object sender, DragEventArgs e)
@@ -632,7 +628,7 @@ namespace Mobius
         private void tvFarms_DragOver(object sender, DragEventArgs e)
         {
             TreeView tree = sender as TreeView;
-            Point pt = tree.PointToClient(Cursor.Position); //DragDrop  
+            Point pt = tree.PointToClient(Cursor.Position);
 
             TreeNode node = tree.GetNodeAt(pt);
 
@@ -1041,7 +1037,7 @@ namespace Mobius
             // works on it.
             if (e.Button == System.Windows.Forms.MouseButtons.Right && e.Node.Tag is MetaFrameCOM.IMetaFrameFolder)
             {
-                cmsActions.Items[0].Text = "&Refresh " + e.Node.Text + "...";
+                miRefresh.Text = "&Refresh " + e.Node.Text + "...";
                 e.Node.ContextMenuStrip.Show();
                 tvFarms.SelectedNode = tvFarms.GetNodeAt(e.Location);
             }
